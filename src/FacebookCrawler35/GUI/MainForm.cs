@@ -253,12 +253,13 @@ namespace FacebookCrawler35.GUI {
 		}
 
 		/// <summary>
-		/// This can be raised on a downloader thread. The method clears the worker before
-		/// refreshing, so the controls come back enabled. A canceled run does not open the result
-		/// page.
+		/// This can be raised on a downloader thread. The method clears the worker and the finished
+		/// downloader before refreshing, so the controls come back enabled and a later failed run
+		/// does not wait for this downloader. A canceled run does not open the result page.
 		/// </summary>
 		void OnTaskFinished( bool canceled ) {
 			workerThread = null;
+			downloader = null;
 
 			if( !canceled ) {
 				ProcessStartHelper.Start( resultFile );
