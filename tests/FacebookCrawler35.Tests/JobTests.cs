@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using FacebookCrawler.Crawl;
 using FacebookCrawler.Export;
+using FacebookCrawler35.GUI;
 using Xunit;
 
 namespace FacebookCrawler35.Tests {
@@ -74,6 +77,43 @@ namespace FacebookCrawler35.Tests {
 			Assert.Contains( "Back from the sea &lt;3", page );
 			Assert.Contains( "<b>Bob Private</b> 2011-08-21T19:15:40+0000", page );
 			Assert.Contains( "src=\"feed.100001_files/1.png\"", page );
+		}
+
+		[Fact]
+		public void RefusedRunAfterAFinishedRun_GivesTheControlsBack() {
+			using( MainForm form = new MainForm( false ) ) {
+				form.Show();
+				Control profile = form.Controls.Find( "tbProfileName", true )[ 0 ];
+				Button save = ( Button )form.Controls.Find( "btSaveAlbums", true )[ 0 ];
+				( ( CheckBox )form.Controls.Find( "cbLogin", true )[ 0 ] ).Checked = false;
+				form.Controls.Find( "tbOutputFolder", true )[ 0 ].Text = GraphFixture.NewFolder();
+				profile.Text = "alice.sample";
+
+				save.PerformClick();
+				// Nothing here opens summary.html, and the box that says so is closed as a user would.
+				Form box = WaitFor( () => Application.OpenForms.Cast<Form>().FirstOrDefault( open => open != form ) );
+				box.Invoke( ( MethodInvoker )box.Close );
+				Assert.True( WaitFor( () => save.Enabled ) );
+
+				profile.Text = "nobody.here";
+				save.PerformClick();
+				Assert.False( save.Enabled );
+				Assert.True( WaitFor( () => save.Enabled ) );
+				Assert.True( profile.Enabled );
+			}
+		}
+
+		/// <summary>
+		/// Runs the window's messages until the value is set, for at most 10 s.
+		/// </summary>
+		static T WaitFor<T>( Func<T> value ) {
+			T result = value();
+			for( int i = 0; i < 500 && Equals( result, default( T ) ); i++ ) {
+				Application.DoEvents();
+				Thread.Sleep( 20 );
+				result = value();
+			}
+			return result;
 		}
 
 		[Fact]
