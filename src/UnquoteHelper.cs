@@ -70,9 +70,9 @@ internal sealed class UnquoteHelper
 		// ending the tag.
 		taggedString = tagRegex.Replace(taggedString, string.Empty);
 
-		// The result is also passed through Unquote, which trims it and replaces quotes with
-		// spaces.
-		return Unquote(taggedString);
+		// Quotes become spaces and the result is trimmed, as in Unquote, but the text is no path,
+		// so its backslashes and a leading 'X:' stay as they are.
+		return taggedString.Replace('"', ' ').Trim();
 	}
 
 	/// <summary>

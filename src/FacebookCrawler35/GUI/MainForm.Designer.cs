@@ -74,7 +74,7 @@ namespace FacebookCrawler35.GUI {
 			// statusStrip
 			//
 			this.statusStrip.BackColor = Color.FromArgb( 59, 89, 152 );
-			this.statusStrip.Items.AddRange( new ToolStripItem[] { this.toolStripStatusLabel, this.progress } );
+			this.statusStrip.Items.AddRange( new ToolStripItem[] { this.toolStripStatusLabel, this.progress, this.lblStatus } );
 			this.statusStrip.Location = new Point( 0, 356 );
 			this.statusStrip.Name = "statusStrip";
 			this.statusStrip.Padding = new Padding( 1, 0, 19, 0 );

@@ -44,16 +44,25 @@ namespace FacebookCrawler35.GUI {
 
 		void OnClosing( object sender, FormClosingEventArgs e ) {
 
+			PhotoCrawler.Debug -= WriteDebug;
 			if( logWriter != null ) {
-				logWriter.Close();
+				lock( logWriter ) {
+					logWriter.Close();
+				}
 			}
 		}
 
 
 		void WriteDebug( string message ) {
+			// Downloads write from several threads, and may go on after the form has closed the
+			// writer.
 			if( logWriter != null ) {
-				logWriter.WriteLine( message );
-				logWriter.Flush();
+				lock( logWriter ) {
+					if( logWriter.BaseStream != null ) {
+						logWriter.WriteLine( message );
+						logWriter.Flush();
+					}
+				}
 			}
 		}
 
@@ -198,11 +207,16 @@ namespace FacebookCrawler35.GUI {
 				saver = new AlbumSaver();
 				saver.Log += ShowLog;
 
+				// The boxes belong to the UI thread, so their values are read there.
+				string profileName = null, outputFolder = null;
+				int numberOfThreads = 0;
+				Invoke( ( MethodInvoker )( () => { profileName = tbProfileName.Text; outputFolder = tbOutputFolder.Text; numberOfThreads = ( int )numNumberOfThreads.Value; } ) );
+
 				// This is a static field. The finish handler reads it to open the result, so it
 				// must be set before saving starts.
-				resultFile = Path.Combine( tbOutputFolder.Text, "summary.html" );
+				resultFile = Path.Combine( outputFolder, "summary.html" );
 
-				saver.Save( albumLinks, downloader, tbProfileName.Text, tbOutputFolder.Text, resultFile, ( int )numNumberOfThreads.Value );
+				saver.Save( albumLinks, downloader, profileName, outputFolder, resultFile, numberOfThreads );
 			}
 			catch( Exception e ) {
 				// An abort from Stop is rethrown so the thread still ends, rather than being
@@ -238,9 +252,14 @@ namespace FacebookCrawler35.GUI {
 				downloader.Progress += OnProgress;
 				downloader.DownloadFinished += OnTaskFinished;
 
-				resultFile = Path.Combine( tbOutputFolder.Text, String.Format( "feed.{0}.html", feedCrawler.UserID ) );
+				// The boxes belong to the UI thread, so their values are read there.
+				string profileName = null, outputFolder = null;
+				int numberOfThreads = 0;
+				Invoke( ( MethodInvoker )( () => { profileName = tbProfileName.Text; outputFolder = tbOutputFolder.Text; numberOfThreads = ( int )numNumberOfThreads.Value; } ) );
 
-				FeedSaver.Save( feedCrawler, downloader, tbOutputFolder.Text, resultFile, tbProfileName.Text, ( int )numNumberOfThreads.Value );
+				resultFile = Path.Combine( outputFolder, String.Format( "feed.{0}.html", feedCrawler.UserID ) );
+
+				FeedSaver.Save( feedCrawler, downloader, outputFolder, resultFile, profileName, numberOfThreads );
 			}
 			catch( Exception e ) {
 				if( e is ThreadAbortException ) {
@@ -342,11 +361,11 @@ namespace FacebookCrawler35.GUI {
 				return;
 			}
 
-			InvalidateControls();
-
 			// The link is passed as the thread argument, so the worker does not have to build it
 			// from the text box.
 			workerThread = new Thread( SaveWallMessages );
+
+			InvalidateControls();
 			workerThread.Start( link );
 		}
 
