@@ -21,11 +21,11 @@ internal sealed class ShowErrorForm : Form
 	/// <summary>
 	/// Space kept below the Details button, which ends the collapsed layout.
 	/// </summary>
-	private const int c_cYOffsetFromLabelToEdge = 14;
+	private const int cYOffsetFromDetailsButtonToEdge = 14;
 	/// <summary>
 	/// Right margin after the Exit button, used only for the minimum width.
 	/// </summary>
-	private const int c_cWidthOffsetFromDetailsButtonToClientEdge = 14;
+	private const int cWidthOffsetFromExitButtonToClientEdge = 14;
 
 	private readonly string errorMessage;
 
@@ -162,11 +162,11 @@ internal sealed class ShowErrorForm : Form
 
 		// For example, with the Details button's bottom at 100, the collapsed client height is
 		// 114.
-		int minimumRequiredHeight = this.btDetails.Bottom + c_cYOffsetFromLabelToEdge;
+		int minimumRequiredHeight = this.btDetails.Bottom + cYOffsetFromDetailsButtonToEdge;
 
 		Size newClientSize = new Size(ClientSize.Width, minimumRequiredHeight + exceptionBoxHeightPerDetailsState);
 		// The minimum width reaches the Exit button's right edge plus 14, plus the borders.
-		MinimumSize = new Size(this.btExit.Right + c_cWidthOffsetFromDetailsButtonToClientEdge + nonClientWidth, minimumRequiredHeight + minimumExceptionBoxHeightPerDetailsState + nonClientHeight);
+		MinimumSize = new Size(this.btExit.Right + cWidthOffsetFromExitButtonToClientEdge + nonClientWidth, minimumRequiredHeight + minimumExceptionBoxHeightPerDetailsState + nonClientHeight);
 		// MinimumSize is set first so that, when shrinking, the new size is not clamped by the
 		// larger minimum left from the expanded state.
 		ClientSize = newClientSize;
