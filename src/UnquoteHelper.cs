@@ -65,7 +65,6 @@ internal sealed class UnquoteHelper
 	/// <returns>The string without the tags and without starting and ending quotes.</returns>
 	public static string RemoveTags(string taggedString)
 	{
-		Match tagMatches = tagRegex.Match(taggedString);
 		// A run of adjacent tags is one match, and a quoted attribute value may hold '>' without
 		// ending the tag.
 		taggedString = tagRegex.Replace(taggedString, string.Empty);
@@ -104,15 +103,15 @@ internal sealed class UnquoteHelper
 		// same length.
 		string[] replaceChars = { "", "", ">", "<", "&", "'", "\"", "'", "'" };
 
-		string decodedSTring = textToFormat;
+		string decodedString = textToFormat;
 		for (int i = 0; i < removeChars.Length; i++)
 		{
 			Regex r = new Regex(removeChars[i]);
 
-			decodedSTring = r.Replace(decodedSTring, replaceChars[i]);
+			decodedString = r.Replace(decodedString, replaceChars[i]);
 		}
 
-		return decodedSTring;
+		return decodedString;
 	}
 
 	/// <summary>
